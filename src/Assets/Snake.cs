@@ -77,7 +77,7 @@ public class Snake : MonoBehaviour
         last_dir = dir;
         if (ate)
         {
-            GameObject g = (GameObject)Instantiate(tailPrefab, v, Quaternion.identity);
+            GameObject g = Instantiate(tailPrefab, v, Quaternion.identity);
 
             tail.Insert(0, g.transform);
 
