@@ -101,7 +101,7 @@ public class Snake : MonoBehaviour
             int x = (int)Random.Range(borderLeft.position.x + 1, borderRight.position.x - 1);
             int y = (int)Random.Range(borderBottom.position.y + 1, borderTop.position.y - 1);
 
-            GameObject spawn = Instantiate(WallPrefab, new Vector2(x, y), Quaternion.identity);
+            Instantiate(WallPrefab, new Vector2(x, y), Quaternion.identity);
 
         }
 
@@ -119,7 +119,7 @@ public class Snake : MonoBehaviour
         int x = (int)Random.Range(borderLeft.position.x + 1, borderRight.position.x - 1);
         int y = (int)Random.Range(borderBottom.position.y + 1, borderTop.position.y - 1);
 
-        GameObject spawn = Instantiate(FoodPrefab, new Vector2(x, y), Quaternion.identity);
+        Instantiate(FoodPrefab, new Vector2(x, y), Quaternion.identity);
     }
    
             

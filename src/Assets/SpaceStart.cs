@@ -8,8 +8,7 @@ public class SpaceStart : MonoBehaviour
     GameObject Snake;
     private void Awake()
     {
-         GameObject headPre =  GameObject.Find("head");
-        snake = headPre.GetComponent<Snake>();
+        snake = GameObject.Find("head").GetComponent<Snake>();
 
     }
 

@@ -22,7 +22,7 @@ public class SpawnFood : MonoBehaviour
 		int x = (int)Random.Range(borderLeft.position.x + 1, borderRight.position.x - 1);
 		int y = (int)Random.Range(borderBottom.position.y + 1, borderTop.position.y - 1);
 
-		GameObject spawn = Instantiate(foodPrefab, new Vector2(x, y), Quaternion.identity);
+		Instantiate(foodPrefab, new Vector2(x, y), Quaternion.identity);
 	}
 
 
